@@ -115,7 +115,7 @@ public class ActivityItem : MonoBehaviour
         if (m_state == EN_ACTIVITYSTATE.Begin)
         {
             // Time is in seconds, so 125.4 shows as "02:05".
-            m_timeText.text = string.Format("Remaining Time: <color=#00ff00>{0}:{1}</color>", ((int)(time / 60)).ToString("00"), ((float)(time % 60)).ToString("00"));
+            m_timeText.text = string.Format("Remaining Time: <color=#00ff00>{0}:{1}</color>", ((int)(time / 60)).ToString("00"), ((int)(time % 60)).ToString("00"));
         } else
         {
             return;

@@ -223,6 +223,7 @@ public class GameStatistics
     public static void ResetData()
     {
         m_killAllEnemy = false;
+        m_only_weapon = false;
 
         m_killEnemyCount = 0;
         m_maxCommboCount = 0;

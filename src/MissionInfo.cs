@@ -59,7 +59,7 @@ public class MissionInfo
             case 11:
                 return "Use treatment " + missionValue+" times";
             case 12:
-                return "Using RPG" + missionValue+" times";
+                return "Using RPG " + missionValue+" times";
 
             case 13:
                 return "Head shot " + missionValue + " medical soldier";

@@ -1,0 +1,7 @@
+public enum EN_ACTIVITYSTATE
+{
+    UnBegin,
+    Begin,
+    CanGet,
+    GetOver,
+}

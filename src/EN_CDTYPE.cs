@@ -1,0 +1,7 @@
+public enum EN_CDTYPE
+{
+    KillEnemy,
+    HeadShoot,
+    Grenade,
+    CureBag,
+}

@@ -1,0 +1,4 @@
+public class PlayerData
+{
+    public WeaponData WeaponData = new WeaponData();
+}
