@@ -42,12 +42,11 @@ public class ActivityItem : MonoBehaviour
         m_getButton.gameObject.SetActive(false);
         m_waitButton.gameObject.SetActive(false);
 
-        m_timeText.text = string.Format("has not started");
+        m_timeText.text = "has not started";
 
 
     }
 
-    GameObject go;
     public void CreateAward(int award_id)
     {
         m_awardID = award_id;
@@ -57,7 +56,7 @@ public class ActivityItem : MonoBehaviour
         {
             // The template stays hidden, so each copy is set active after cloning.
             m_item.gameObject.SetActive(false);
-            go = UnityEngine.Object.Instantiate<GameObject>(m_item.gameObject);
+            GameObject go = UnityEngine.Object.Instantiate<GameObject>(m_item.gameObject);
             go.SetActive(true);
             go.transform.SetParent(m_grid.transform);
             go.transform.localPosition = Vector3.zero;
@@ -86,7 +85,7 @@ public class ActivityItem : MonoBehaviour
                 case EN_ACTIVITYSTATE.UnBegin:
                     m_waitButton.gameObject.SetActive(false);
                     m_timeText.gameObject.SetActive(true);
-                    m_timeText.text = string.Format("has not started");
+                    m_timeText.text = "has not started";
                     break;
                 case EN_ACTIVITYSTATE.Begin:
                     m_waitButton.gameObject.SetActive(true);
@@ -116,11 +115,7 @@ public class ActivityItem : MonoBehaviour
         {
             // Time is in seconds, so 125.4 shows as "02:05".
             m_timeText.text = string.Format("Remaining Time: <color=#00ff00>{0}:{1}</color>", ((int)(time / 60)).ToString("00"), ((int)(time % 60)).ToString("00"));
-        } else
-        {
-            return;
         }
-        
     }
 
     void GetAward()
@@ -131,7 +126,7 @@ public class ActivityItem : MonoBehaviour
         }
         SaveManager.Instance.SetOnlineStates(m_id, (int)EN_ACTIVITYSTATE.GetOver);
         // The save is changed first, and the row then rereads the saved state.
-        UpdateUI((int)SaveManager.Instance.OnlineStates[m_id], m_id);
+        UpdateUI(SaveManager.Instance.OnlineStates[m_id], m_id);
         AudioMusicManager.PlayEffectByID("UI_button");
         PopUiManager.GetInstance().ShowPresentPopUI(PopUiManager.EN_PopType.e_CustomDialog, "Successfully Received");
         vp_GlobalEvent.Send(EventName.PLAYERDATACHANGE);

@@ -168,7 +168,7 @@ public class MissionInfo
             case 9:
                 // Needs both the current weapon type to match the value and the only-one-weapon
                 // flag to be set.
-                if ((int)playerData.WeaponData.wpn_type == missionValue)
+                if (playerData.WeaponData.wpn_type == missionValue)
                 {
                    return GameStatistics.getIsOnlyWeapon();
                 }
