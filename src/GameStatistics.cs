@@ -12,7 +12,7 @@ public class GameStatistics
     private static int m_snipeHitHeadCount; // 爆头狙击手数量
     private static int m_addHPHitHeadCount; // 爆头增加血量的士兵数量
     private static int m_rpgHitHeadCount; // 爆头火箭筒数量
-    private static int m_MACHI_HitHeadCount;    // 爆头机枪手数量
+    private static int m_machineGunHitHeadCount;    // 爆头机枪手数量
 
 
     private static int m_crateCount;       //爆破木箱数量
@@ -113,7 +113,7 @@ public class GameStatistics
         }
         else if (enemyType == 5)
         {
-            m_MACHI_HitHeadCount += hitEnemyCount;
+            m_machineGunHitHeadCount += hitEnemyCount;
         }
 
         PlayerDataManager.GetInstance().P_gameData.m_HeadShootNum += hitEnemyCount;
@@ -159,7 +159,7 @@ public class GameStatistics
 
         if (missionType == 16) // 爆头机枪手，爆头数量
         {
-            return m_MACHI_HitHeadCount;
+            return m_machineGunHitHeadCount;
         }
 
         return 0;
@@ -232,7 +232,7 @@ public class GameStatistics
         m_snipeHitHeadCount = 0;
         m_addHPHitHeadCount = 0;
         m_rpgHitHeadCount = 0;
-        m_MACHI_HitHeadCount = 0;
+        m_machineGunHitHeadCount = 0;
         m_crateCount = 0;
         m_hpPercent = 0;
         m_costTime = 0;

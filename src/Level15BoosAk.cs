@@ -8,20 +8,20 @@ using UnityEngine.UI;
 public class Level15BoosAk : MonoBehaviour
 {
     private EnemyModel m_model;
-    bool m_ak = false;
-    private GameObject m_guid;
+    bool m_shown = false;
+    private GameObject m_tip;
     private Text m_text;
-    private Button m_bu;
+    private Button m_button;
     // Use this for initialization
     void Awake()
     {
         m_model = GetComponent<EnemyModel>();
         // The prompt is built and hidden in Awake so it can be shown later without loading.
-        m_guid = Instantiate(Resources.Load("common/TipCanvas")) as GameObject;
-        m_guid.SetActive(false);
-        m_text = m_guid.transform.Find("TipButton/systemBoard/boardText").GetComponent<Text>();
-        m_bu = m_guid.transform.Find("TipButton").GetComponent<Button>();
-        m_bu.onClick.AddListener(SendGun);
+        m_tip = Instantiate(Resources.Load("common/TipCanvas")) as GameObject;
+        m_tip.SetActive(false);
+        m_text = m_tip.transform.Find("TipButton/systemBoard/boardText").GetComponent<Text>();
+        m_button = m_tip.transform.Find("TipButton").GetComponent<Button>();
+        m_button.onClick.AddListener(SendGun);
         vp_GlobalEvent.Register(EventName.SENDPOP, SendPop);
     }
     void OnDestroy()
@@ -39,14 +39,14 @@ public class Level15BoosAk : MonoBehaviour
     void LateUpdate()
     {
         // Makes the prompt show only once per instance.
-        if (m_ak)
+        if (m_shown)
             return;
         if (m_model.Enemy_CurrentHp < 0.5f * m_model.enemy_HP )
         {
             PauseGameManager.Instance().PauseGame();
             m_text.text = "BOSS is too strong, experience M4A1!";
-            m_guid.SetActive(true);
-            m_ak = true;
+            m_tip.SetActive(true);
+            m_shown = true;
         }
     }
     void SendGun()
@@ -54,7 +54,7 @@ public class Level15BoosAk : MonoBehaviour
         PauseGameManager.Instance().ResumeGame();
         vp_GlobalEvent<int>.Send(EventName.SENDGUIDEAWARD, 2);
         // The prompt object is destroyed on the first press, so this listener runs only once.
-        m_bu.onClick.RemoveListener(SendGun);
-        Destroy(m_guid);
+        m_button.onClick.RemoveListener(SendGun);
+        Destroy(m_tip);
     }
 }

@@ -7,18 +7,18 @@ using UnityEngine.UI;
 /// </summary>
 public class Level3SkillGuid : MonoBehaviour
 {
-    GameObject m_guid;
-    Transform m_guidsys;
+    GameObject m_guide;
+    Transform m_guideSystem;
     private Text m_text;
-    Transform m_oldp;
-    Transform m_b;
+    Transform m_oldParent;
+    Transform m_button;
  
     void Awake()
     {
-        m_guid = Instantiate(Resources.Load("battleui/GuideCanvas")) as GameObject;
-        m_guidsys = m_guid.transform.Find("guideSystem");
-        m_guid.SetActive(false);
-        m_text = m_guid.transform.Find("guideSystem/normalSmallBoard_4/boardText").GetComponent<Text>();
+        m_guide = Instantiate(Resources.Load("battleui/GuideCanvas")) as GameObject;
+        m_guideSystem = m_guide.transform.Find("guideSystem");
+        m_guide.SetActive(false);
+        m_text = m_guide.transform.Find("guideSystem/normalSmallBoard_4/boardText").GetComponent<Text>();
         vp_GlobalEvent<string>.Register(EventName.GUIDSKILL, GuidSkill);
         vp_GlobalEvent.Register(EventName.RELEASSKILL, SendSkill);
     }
@@ -27,20 +27,20 @@ public class Level3SkillGuid : MonoBehaviour
         vp_GlobalEvent.Unregister(EventName.RELEASSKILL, SendSkill);
         vp_GlobalEvent<string>.Unregister(EventName.GUIDSKILL, GuidSkill);
     }
-    void GuidSkill(string s)
+    void GuidSkill(string buttonName)
     {
-        GameObject g = GameObject.Find("joyStickControl");
+        GameObject joyStick = GameObject.Find("joyStickControl");
         // The string names a child of "joyStickControl"; the parent is kept so SendSkill can put
         // the button back.
-        Transform p = g.transform.Find(s);
-        p.gameObject.SetActive(true);
-        m_b = p;
+        Transform button = joyStick.transform.Find(buttonName);
+        button.gameObject.SetActive(true);
+        m_button = button;
         PauseGameManager.Instance().PauseGame();
-        m_oldp = p.parent;
+        m_oldParent = button.parent;
         // Passing false keeps the button's local layout instead of its world position.
-        p.SetParent(m_guidsys, false);
+        button.SetParent(m_guideSystem, false);
         m_text.text = "Experience full-screen bombing!";
-        m_guid.SetActive(true);
+        m_guide.SetActive(true);
     }
 
 
@@ -48,8 +48,8 @@ public class Level3SkillGuid : MonoBehaviour
     void SendSkill()
     {
         // This uses the button stored by GuidSkill, so it must run after GuidSkill.
-        m_b.SetParent(m_oldp, false);
+        m_button.SetParent(m_oldParent, false);
         PauseGameManager.Instance().ResumeGame();
-        Destroy(m_guid);
+        Destroy(m_guide);
     }
 }
