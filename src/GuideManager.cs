@@ -54,11 +54,6 @@ public class GuideManager
         m_lastItemID = id;
     }
 
-    public int GetCurrentID()
-    {
-        return m_currentID;
-    }
-
     public bool isGuide()
     {
         return m_currentID != -1;

@@ -6,8 +6,8 @@ using UnityEngine.UI;
 public class LevelBoosAk : MonoBehaviour
 {
     private EnemyModel m_model;
-    private int blood1;
-    private int blood1_guide;
+    private int m_guideHpPercent;
+    private int m_guideId;
     private bool m_special;
     private bool m_inspecial = false;
     void Awake()
@@ -19,12 +19,12 @@ public class LevelBoosAk : MonoBehaviour
     {
     }
     /// <summary>
-    /// blood1 is a percent of max HP; with 30 and 1000 max HP, the guide starts below 300 HP.
+    /// hpPercent is a percent of max HP; with 30 and 1000 max HP, the guide starts below 300 HP.
     /// </summary>
-    public void setBlood(int blood1, int blood1_guide)
+    public void setBlood(int hpPercent, int guideId)
     {
-        this.blood1 = blood1;
-        this.blood1_guide = blood1_guide;
+        m_guideHpPercent = hpPercent;
+        m_guideId = guideId;
     }
 
     // Update is called once per frame
@@ -32,10 +32,9 @@ public class LevelBoosAk : MonoBehaviour
     {
         //低于n%血触发引导
         //防止boss死亡 Curr<0
-        if (m_model.Loaded && m_model.Enemy_CurrentHp > 0 && m_model.Enemy_CurrentHp < blood1 * 0.01 * m_model.enemy_HP)
+        if (m_model.Loaded && m_model.Enemy_CurrentHp > 0 && m_model.Enemy_CurrentHp < m_guideHpPercent * 0.01 * m_model.enemy_HP)
         {
-            var i = GuideManager.Instance().GetCurrentID();
-            vp_GlobalEvent<int>.Send("GUIDE_START", blood1_guide);
+            vp_GlobalEvent<int>.Send("GUIDE_START", m_guideId);
 
         }
         if (m_special == false)
@@ -49,8 +48,8 @@ public class LevelBoosAk : MonoBehaviour
                 // Makes the boss invincible and forces skill "1304" with its cooldown stamped at
                 // now, so the behaviour tree plays it next.
                 m_model.State = EnemyModel.E_ENEMY_STATE.Invincible;
-                var dat = m_model.BehaviorTree.GetVariable("m_skillCdTime") as BehaviorDesigner.Runtime.SharedFloatDic;
-                dat.Value["1304"] = Time.time;
+                var skillCdTimes = m_model.BehaviorTree.GetVariable("m_skillCdTime") as BehaviorDesigner.Runtime.SharedFloatDic;
+                skillCdTimes.Value["1304"] = Time.time;
                 m_model.BehaviorTree.SetVariableValue("m_curSkillId", "1304");
                 m_model.BehaviorTree.SetVariableValue("m_guidspecial", 1);
                 vp_GlobalEvent.Send(EventName.PLAYER_DOWN_ACTION);

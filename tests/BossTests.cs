@@ -62,9 +62,9 @@ public class BossTests
         EnemyModel model = MakeBoss<LevelBoosAk>(13);
         model.Enemy_CurrentHp = 250;
         Frames(0.2f);
-        Assert.Equal(11, GuideManager.Instance().GetCurrentID());
         Assert.Equal(0, Time.timeScale);
         Click(GameObject.Find("TipCanvas(Clone)"), "TipButton");
+        Assert.Equal(new[] { 1 }, Saved("Guide_11"));
         Frames(0.2f);
         Assert.False(GuideManager.Instance().isGuide() || Time.timeScale == 0);
 

@@ -34,8 +34,8 @@ public class GameStatisticsTests
         Assert.False(GuideManager.Instance().isGuide());
 
         addKillEnemyCount(1);
-        Assert.Equal(15, GuideManager.Instance().GetCurrentID());
         Click(GameObject.Find("TipCanvas(Clone)"), "TipButton");
+        Assert.Equal(new[] { 1 }, Saved("Guide_15"));
     }
 
     [Fact]
